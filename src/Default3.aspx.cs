@@ -31,7 +31,8 @@ namespace generate_page_runtime
         {
             if (DropDownList1.SelectedItem.Text != "Select Pattern")
             {
-                getusercontrols();
+                if (!IsControlAdded)
+                    getusercontrols();
                 DropDownList1.Enabled = false;
                 return;
             }
@@ -68,6 +69,7 @@ namespace generate_page_runtime
             DropDownList1.ClearSelection();
             DropDownList1.Enabled = true;
             IsControlAdded = false;
+            div1.Controls.Clear();
         }
     }
 }

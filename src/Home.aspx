@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Home.aspx.cs" Inherits="generate_page_runtime.Home" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Home.aspx.cs" Inherits="generate_page_runtime.Home" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head><title>Home</title></head>
