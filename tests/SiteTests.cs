@@ -63,8 +63,8 @@ namespace generate_page_runtime.Tests
             string form = "<p>" + new string('x', 247) + "</p>";
             Assert.Contains("Form Saved Successfully...", Save("TestSaved", form));
             Assert.Contains(form, File.ReadAllText(mypages + "TestSaved.ascx"));
-            Assert.Contains("<title>Home</title>", site.Post("Home.aspx", site.Get("Default2.aspx"), ("HiddenField1", form), ("Button2", "Cancel")));
             Assert.Contains("class TestSaved", File.ReadAllText(mypages + "TestSaved.ascx.cs"));
+            Assert.Contains("<title>Home</title>", site.Post("Home.aspx", site.Get("Default2.aspx"), ("HiddenField1", form), ("Button2", "Cancel")));
             foreach (var (name, content) in new[] { ("1x", form), ("TestRunat", form + "<b runat=server/>") })
                 Assert.Contains("Please enter a valid form name and form content", Save(name, content));
             Assert.Contains("Form Not Saved Properly. Press Save Form Again...", Save("TestShort", form.Substring(1)));
