@@ -3,6 +3,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Ganss.Xss;
 
 namespace generate_page_runtime
 {
@@ -24,12 +25,14 @@ namespace generate_page_runtime
             }
             if (HiddenField1.Value.Length >= 254)
             {
+                HtmlSanitizer sanitizer = new HtmlSanitizer();
+                sanitizer.AllowedAttributes.UnionWith(new[] { "class", "id" });
                 string[] markupLines = new string[12];
                 markupLines[0] = "<%@ Control Language=\"C#\" AutoEventWireup=\"true\"CodeFile=\"" + formName + ".ascx.cs\" Inherits=\"generate_page_runtime." + formName + "\" %>";
                 markupLines[1] = "       <div>";
                 markupLines[2] = "             <h1 class=\"fmtext\" align=\"center\">";
                 markupLines[3] = "           <asp:literal id=\"output\" runat=\"server\"/></h1>";
-                markupLines[4] = HiddenField1.Value;
+                markupLines[4] = sanitizer.Sanitize(HiddenField1.Value);
                 markupLines[5] = "       </div>";
                 markupLines[6] = " <div align=\"center\">";
                 markupLines[7] = "       <asp:UpdatePanel ID=\"UpdatePanel1\" runat=\"server\"><ContentTemplate>";

@@ -61,8 +61,8 @@ namespace generate_page_runtime.Tests
         public void SaveFormWritesValidFormsOnly()
         {
             string form = "<p>" + new string('x', 247) + "</p>";
-            Assert.Contains("Form Saved Successfully...", Save("TestSaved", form));
-            Assert.Contains(form, File.ReadAllText(mypages + "TestSaved.ascx"));
+            Assert.Contains("Form Saved Successfully...", Save("TestSaved", form + "<b onclick=\"print()\">b</b>"));
+            Assert.Contains(form + "<b>b</b>", File.ReadAllText(mypages + "TestSaved.ascx"));
             Assert.Contains("class TestSaved", File.ReadAllText(mypages + "TestSaved.ascx.cs"));
             Assert.Contains("<title>Home</title>", site.Post("Home.aspx", site.Get("Default2.aspx"), ("HiddenField1", form), ("Button2", "Cancel")));
             foreach (var (name, content) in new[] { ("1x", form), ("TestRunat", form + "<b runat=server/>") })
