@@ -50,7 +50,7 @@ namespace generate_page_runtime
                 codeLines[5] = "        protected void Page_Load(object sender, EventArgs e) {";
                 codeLines[6] = "            string name = this.GetType().FullName;";
                 codeLines[7] = "             string[] array =name.Split('_');";
-                codeLines[8] = "             output.Text = array[1];";
+                codeLines[8] = "             output.Text = string.Join(\"_\", array, 1, array.Length - 2);";
                 codeLines[9] = "        }";
                 codeLines[10] = "    }";
                 codeLines[11] = "}";
