@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Web.UI;
-using System.Web.UI.WebControls;
 using Ganss.Xss;
 
 namespace generate_page_runtime
@@ -15,8 +14,7 @@ namespace generate_page_runtime
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            TextBox formNameBox = (TextBox)FindControl("fbform");
-            string formName = formNameBox.Text.Trim();
+            string formName = fbform.Text.Trim();
             if (!Regex.IsMatch(formName, "^[A-Za-z][A-Za-z0-9_]*$") || HiddenField1.Value.Contains("<%")
                 || Regex.IsMatch(HiddenField1.Value, @"runat|#\s*include", RegexOptions.IgnoreCase))
             {
