@@ -43,8 +43,7 @@ namespace generate_page_runtime
         {
             string fileName = DropDownList1.SelectedItem.Text + ".ascx";
             string controlPath = "~/mypages/" + fileName;
-            UserControl control = (UserControl)LoadControl(controlPath);
-            div1.Controls.Add(control);
+            div1.Controls.Add(LoadControl(controlPath));
             IsControlAdded = true;
         }
 
